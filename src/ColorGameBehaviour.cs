@@ -92,12 +92,12 @@ public class ColorGameBehaviour : MonoBehaviour
         
         var translatedText = LocalizationManager.instance.Translate(text, true);
         // Pairing by index relies on the translation keeping the same order and count of
-        // comma-separated words. Every word after the first keeps its leading space.
+        // comma-separated words.
         var translatedWords = translatedText.Split(new char[] { ',' });
 
         for (int i = 0; i < translatedWords.Length; i++)
         {
-            availableTranslatedColors.Add(availableColors[i], translatedWords[i]);
+            availableTranslatedColors.Add(availableColors[i], translatedWords[i].Trim());
         }
     }
 
