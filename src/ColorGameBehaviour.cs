@@ -157,6 +157,7 @@ public class ColorGameBehaviour : MonoBehaviour
         camera.targetTexture = null;
         RenderTexture.active = null;
         Destroy(renderTex);
+        Destroy(texture);
         // Disabling stops Update, so one tap answers one round.
         enabled = false;
     }

@@ -99,7 +99,7 @@ public enum TextureFormat
     RGB24
 }
 
-public class Texture2D
+public class Texture2D : Object
 {
     private Color pixels;
 
